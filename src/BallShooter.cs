@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public partial class BallShooter : MonoBehaviour {
+	public GameObject bullet;
+	public float force;
 
 	// Use this for initialization
 	void Start () {

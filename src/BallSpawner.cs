@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class BallSpawner : MonoBehaviour {
+	public GameObject ball;
 	// Use this for initialization
 	void Start () {
 		

@@ -1,6 +1,9 @@
 using UnityEngine;
 
 public partial class CameraFollow : MonoBehaviour {
+	public float camera_lag_factor;
+	public string tagName;
+	GameObject[] balls;
 
     public CameraFollow()
     {

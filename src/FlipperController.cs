@@ -1,6 +1,8 @@
 using UnityEngine;
 public partial class FlipperController : MonoBehaviour
 {
+    public string inputName;
+    Animator animator;
     // Start is called before the first frame update
 
 

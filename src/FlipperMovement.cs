@@ -1,6 +1,9 @@
 using UnityEngine;
 
 public partial class FlipperMovement : MonoBehaviour {
+	public float restPosition, pressedPosition, hitStrength, flipperDamper;
+	public string inputName;
+	HingeJoint hinge;
 
     public FlipperMovement()
     {

@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class RepelNormal : MonoBehaviour {
+	public float strength;
 
     public RepelNormal()
     {

@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public partial class RepelRadial : MonoBehaviour {
+	public float strength;
+	Animator animator;
 
     public RepelRadial()
     {
