@@ -24,7 +24,7 @@ public static class Program
 		shooter.AddComponent<BallShooter>().bullet = ball;
 		spawner = Add(0, 10, 0);
 		spawner.AddComponent<BallSpawner>().ball = ball;
-		cameraObject = Add(0, 0, -10);
+		cameraObject = Add(0, 2, -10);
 		cameraObject.AddComponent<CameraFollow>();
 		leftFlipper = Flipper(-2, "Left");
 		rightFlipper = Flipper(2, "Right");
