@@ -23,7 +23,7 @@ public partial class RepelRadial : MonoBehaviour {
             Rigidbody rb = col.gameObject.GetComponent<Rigidbody>();
             // Force grows with the distance between centres. At strength 15, a ball 0.5 units away
             // gets 7.5.
-            rb.AddForce((transform.position - col.gameObject.transform.position)* strength);
+            rb.AddForce((col.gameObject.transform.position - transform.position)* strength);
             // LightOff clears this flag when the lit state exits.
             animator.SetBool("LightUp", true);
         }

@@ -96,7 +96,7 @@ public class TableTests
 		Program.Frame("space");
 		GameObject ball = Balls().Last();
 		Program.Frame("Bumper");
-		Assert.Equal((Program.bumper.transform.position - ball.transform.position) * 15, Force(ball));
+		Assert.Equal((ball.transform.position - Program.bumper.transform.position) * 15, Force(ball));
 		Assert.True(Lights().GetBool("LightUp"));
 		Program.Frame("");
 		Assert.False(Lights().GetBool("LightUp"));
