@@ -14,7 +14,7 @@ public partial class BallShooter : MonoBehaviour {
 	void Update () {
         if (Input.GetKeyDown("space"))
         {
-            GameObject new_Bullet = Instantiate(bullet, transform.position, Quaternion.identity) as GameObject;
+            GameObject new_Bullet = Instantiate(bullet, transform.position, Quaternion.identity);
             // Pushes along negative Z with force 100. The prefab needs a Rigidbody.
             new_Bullet.GetComponent<Rigidbody>().AddForce(new Vector3(0,0,-1) * force);
         }
